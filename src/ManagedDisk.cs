@@ -1,6 +1,15 @@
 namespace DiskUtils
 {
     /// <summary>
+    /// The storage object which stores the files and directories in each VDisk.
+    /// </summary>
+    internal struct VDisk
+    {
+        internal DiscUtils.DiscFileSystem FileSystem;
+        internal List<DiscUtils.DiscFileSystemInfo> Items;
+    }
+
+    /// <summary>
     /// This static class exposes functionality needed to provide helpful results to managed code.
     /// </summary>
     internal static unsafe partial class ManagedDisk
@@ -23,6 +32,16 @@ namespace DiskUtils
             // callers must pass only a VDisk pointer.
             PrepareStorage((VDisk*)storage);
             return 1;
+        }
+
+        /// <summary>
+        /// Sets the items of the given VDisk to every directory and file on its file system.
+        /// </summary>
+        /// <param name="disk">The VDisk whose items are set.</param>
+        private static void PrepareStorage(VDisk* disk)
+        {
+            var root = disk->FileSystem.Root;
+            disk->Items = [.. root.GetDirectories("*", SearchOption.AllDirectories), .. root.GetFiles("*", SearchOption.AllDirectories)];
         }
 
         /// <summary>
